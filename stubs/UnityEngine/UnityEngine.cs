@@ -50,9 +50,10 @@ namespace UnityEngine
         // Puts a copy of a GameObject, with copies of its components and their field values, into the scene.
         public static T Instantiate<T>(T original) where T : Object
         {
-            var copy = new GameObject { tag = ((GameObject)(Object)original).tag };
+            var prefab = (GameObject)(Object)original;
+            var copy = new GameObject { tag = prefab.tag };
             copy.components.Clear();
-            foreach (var component in ((GameObject)(Object)original).components) copy.Add((Component)component.MemberwiseClone());
+            foreach (var component in prefab.components) copy.Add((Component)component.MemberwiseClone());
             return (T)(Object)copy;
         }
 
