@@ -20,7 +20,7 @@ public class marumaker : MonoBehaviour
             delta = 0;
 
             //Cube生成 
-            GameObject go = Instantiate(maruPrefab) as GameObject;
+            GameObject go = Instantiate(maruPrefab);
             //Cubeの座標を設定 
             go.transform.position = new Vector3(0, 2, 10);
         }

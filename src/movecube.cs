@@ -20,7 +20,7 @@ public class movecube : MonoBehaviour
             delta = 0;
 
             //Cube生成 
-            GameObject go = Instantiate(cubePrefab) as GameObject;
+            GameObject go = Instantiate(cubePrefab);
             //Cubeの座標を設定 
             go.transform.position = new Vector3(0, 2, 10);
         }
