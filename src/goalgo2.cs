@@ -6,10 +6,10 @@ public class goalgo2 : MonoBehaviour
     /// <summary>
     /// Fires only if a collider here is a trigger and one of the two objects has a Rigidbody.
     /// </summary>
-    void OnTriggerEnter(Collider myCollider)
+    void OnTriggerEnter(Collider other)
     {
         // 接触してきたオブジェクトに付与されたタグ名が「Player」だったら
-        if (myCollider.tag == "Player")
+        if (other.tag == "Player")
         {
             // Only the exact tag "Player" counts; this loads the ending scene "game over-2".
             SceneManager.LoadScene("game over-2");

@@ -3,10 +3,10 @@ using UnityEngine.SceneManagement;
 
 public class outarealast : MonoBehaviour
 {
-    void OnTriggerEnter(Collider myCollider)
+    void OnTriggerEnter(Collider other)
     {
         // 接触してきたオブジェクトに付与されたタグ名が「Player」だったら
-        if (myCollider.tag == "Player")
+        if (other.tag == "Player")
         {
             // Leaving the area reloads "Last", which restarts that stage from its starting state.
             SceneManager.LoadScene("Last");
